@@ -7,17 +7,13 @@ using System.Linq;
 using System.Resources;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using System.Windows.Resources;
 using System.Windows.Threading;
 using Microsoft.Phone.Controls;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
-using Microsoft.Advertising.Mobile.UI;
-using Microsoft.Phone.Net.NetworkInformation;
 
 namespace DigitsOfPi
 {
