@@ -403,10 +403,11 @@ namespace DigitsOfPi
                     }
 
                     // Final score: iCount - 2 undoes the increment and drops the missed position,
-                    // and the extra 1 removes the ".". Example: entering "0.57" and then a wrong
-                    // tap (i=5, iCount 6) gives 3.
+                    // and the extra 1 removes the "." once it is among the right entries (iCount - 2
+                    // >= 2). Example: entering "0.57" and then a wrong tap (i=5, iCount 6) gives 3;
+                    // a miss on the first key gives 0, and a miss where the "." belongs gives 1.
                     countpiece = iCount - 2;
-                    if (iCount >= 2)
+                    if (iCount >= 4)
                     {
                         countpiece -= 1;
                     }

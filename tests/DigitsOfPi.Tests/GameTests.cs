@@ -76,6 +76,8 @@ namespace DigitsOfPi.Tests
             Key(app, '7').Tap();
             Key(app, '2').Tap();
             Assert.Same(page, app.RootFrame.Content);
+            Assert.Equal("0", Score(Play("5")));
+            Assert.Equal("1", Score(Play("05")));
         }
 
         [Fact]
