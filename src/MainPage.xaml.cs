@@ -35,12 +35,13 @@ namespace DigitsOfPi
         /// Holds the most recently loaded effect; each tap loads a fresh one from its resource.
         /// </summary>
         SoundEffect oneSound;
+        DispatcherTimer timer;
         public MainPage()
         {
             // Playing an XNA SoundEffect from a Silverlight page needs FrameworkDispatcher.Update
             // to be pumped regularly, and this timer does it every 50 ms. Every page instance
-            // starts its own timer.
-            DispatcherTimer timer = new DispatcherTimer();    //新增一個Timer物件
+            // starts its own timer, which runs only while the page is shown.
+            timer = new DispatcherTimer();    //新增一個Timer物件
             timer.Interval = TimeSpan.FromMilliseconds(50);   // 刷新頻率
             timer.Tick += (sender, args) =>
             {
@@ -65,6 +66,7 @@ namespace DigitsOfPi
             {
                 StreamResourceInfo file = Application.GetResourceStream(new Uri(SoundFilePath, UriKind.Relative));
                 Sound = SoundEffect.FromStream(file.Stream);
+                file.Stream.Close();
             }
             catch (System.NullReferenceException)
             {
@@ -87,6 +89,7 @@ namespace DigitsOfPi
         }
         protected override void OnNavigatedFrom(NavigationEventArgs e)
         {
+            timer.Stop();
         }
         /// <summary>
         /// Runs one game step from the query string. i is how many characters have been entered,
@@ -196,6 +199,8 @@ namespace DigitsOfPi
             }
             else
             {
+                // OnNavigatedFrom stopped the timer when the page was left.
+                timer.Start();
                 // On a revisited page iCount has already been incremented. The score therefore
                 // drops one for that increment and one more for the "." once it is present.
                 // Example: iCount 6 gives 4, the same score as the first visit with i=5.

@@ -238,5 +238,7 @@ namespace System.Windows.Threading
         {
             timer = new Timer(_ => { lock (UiThread) Tick?.Invoke(this, EventArgs.Empty); }, null, Interval, Interval);
         }
+
+        public void Stop() => timer?.Dispose();
     }
 }
